@@ -1,0 +1,7 @@
+namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects
+{
+    internal interface IAspect<in T>
+    {
+        void Apply(T target);
+    }
+}

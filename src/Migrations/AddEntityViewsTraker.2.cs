@@ -1,0 +1,11 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using MySqlConnector;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    public partial class AddEntityViewsTraker : Migration
+    {
+    }
+}

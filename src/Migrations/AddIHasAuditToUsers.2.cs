@@ -1,0 +1,12 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    [DbContext(typeof(ObroLinDbContext))]
+    [Migration("20201126044822_AddIHasAuditToUsers")]
+    public partial class AddIHasAuditToUsers : Migration
+    {
+    }
+}

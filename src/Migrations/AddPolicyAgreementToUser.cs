@@ -1,0 +1,17 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+
+#pragma warning disable 1591
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    [DbContext(typeof(ObroLinDbContext))]
+    [Migration("20201102222340_AddPolicyAgreementToUser")]
+    public partial class AddPolicyAgreementToUser : Migration
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    [DbContext(typeof(ObroLinDbContext))]
+    [Migration("20201203195256_AddValueToProject")]
+    public partial class AddValueToProject : Migration
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    public partial class Initial : Migration
+    {
+    }
+}

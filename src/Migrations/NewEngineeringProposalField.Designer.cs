@@ -1,0 +1,14 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    [DbContext(typeof(ObroLinDbContext))]
+    [Migration("20210325231036_NewEngineeringProposalField")]
+    partial class NewEngineeringProposalField
+    {
+    }
+}

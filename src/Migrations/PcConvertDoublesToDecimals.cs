@@ -1,0 +1,10 @@
+using Microsoft.EntityFrameworkCore.Metadata;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+
+namespace Portals.ObroLin.Infrastructure.Migrations
+{
+    public partial class PcConvertDoublesToDecimals : Migration
+    {
+    }
+}
