@@ -93,9 +93,8 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
             {
                 var serverType = useMariaDb ? ServerType.MariaDb : ServerType.MySql;
                 var optionsBuilder = new DbContextOptionsBuilder();
-                optionsBuilder.UseMySql(connectionString, sqlOptions =>
+                optionsBuilder.UseMySql(connectionString, ServerVersion.Create(new Version(mySqlVersion), serverType), sqlOptions =>
                 {
-                    sqlOptions.ServerVersion(new Version(mySqlVersion), serverType);
                 });
                 return optionsBuilder.Options;
             }

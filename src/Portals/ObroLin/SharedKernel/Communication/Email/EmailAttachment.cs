@@ -1,0 +1,7 @@
+namespace Portals.ObroLin.SharedKernel.Communication.Email
+{
+    public class EmailAttachment
+    {
+        public string FilePath { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Portals.ObroLin.SharedKernel.Domain.Repositories.Sorting
+{
+    public enum SortDirection
+    {
+        Ascending,
+        Descending
+    }
+}

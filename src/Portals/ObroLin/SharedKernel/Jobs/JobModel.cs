@@ -1,0 +1,9 @@
+using System;
+
+namespace Portals.ObroLin.SharedKernel.Jobs
+{
+    public abstract class JobModel
+    {
+        public Guid? UserId { get; set; }
+    }
+}
