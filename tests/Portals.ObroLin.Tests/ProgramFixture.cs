@@ -2,40 +2,66 @@ using System.Collections.Generic;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using MySql.Data.MySqlClient;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Portals.ObroLin.Tests
 {
-    // The program as its start builds it, on databases of the tests' own on the local MariaDB.
+    [CollectionDefinition(nameof(ProgramFixture))]
+    public class ProgramCollection : ICollectionFixture<ProgramFixture>
+    {
+    }
+
+    // The program as its start builds it, on new databases of the tests' own on the local MariaDB,
+    // sending its e-mail to the tests' SMTP listener.
     public class ProgramFixture : WebApplicationFactory<Program>
     {
         public const string Server = "Server=127.0.0.1;Port=3306;User=obrolin;Password=obrolin;";
 
-        private readonly Dictionary<string, string> _settings;
-
-        public ProgramFixture() : this(new Dictionary<string, string>())
+        public ProgramFixture()
         {
+            Settings = new Dictionary<string, string>
+            {
+                ["ConnectionStrings:ObroLinDb"] = CreateDatabase("obrolin_tests"),
+                ["ConnectionStrings:BackgroundJobs"] = Server + "Database=obrolin_tests_jobs;",
+                ["Communication:Email:Smtp:Port"] = Smtp.Port.ToString()
+            };
+            DropDatabase("obrolin_tests_jobs");
         }
 
-        public ProgramFixture(Dictionary<string, string> settings)
-        {
-            _settings = settings;
-        }
+        public Dictionary<string, string> Settings { get; }
+
+        public SmtpListener Smtp { get; } = new SmtpListener();
 
         public static string CreateDatabase(string name)
+        {
+            DropDatabase(name);
+            Execute($"CREATE DATABASE `{name}`");
+            return Server + $"Database={name};";
+        }
+
+        public static void DropDatabase(string name) => Execute($"DROP DATABASE IF EXISTS `{name}`");
+
+        private static void Execute(string sql)
         {
             using (var connection = new MySqlConnection(Server))
             {
                 connection.Open();
-                new MySqlCommand($"DROP DATABASE IF EXISTS `{name}`; CREATE DATABASE `{name}`;", connection).ExecuteNonQuery();
+                new MySqlCommand(sql, connection).ExecuteNonQuery();
             }
-
-            return Server + $"Database={name};";
         }
 
         protected override void ConfigureWebHost(IWebHostBuilder builder)
         {
             builder.UseEnvironment("Development");
-            foreach (var setting in _settings) builder.UseSetting(setting.Key, setting.Value);
+            foreach (var setting in Settings) builder.UseSetting(setting.Key, setting.Value);
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            base.Dispose(disposing);
+            Smtp.Dispose();
         }
     }
 }
