@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Net;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
 using MySql.Data.MySqlClient;
@@ -13,7 +14,7 @@ namespace Portals.ObroLin.Tests
     {
     }
 
-    // The program as its start builds it, on new databases of the tests' own on the local MariaDB,
+    // The program as its start builds it, served by Kestrel on 127.0.0.1, on new databases of the tests' own on the local MariaDB,
     // sending its e-mail to the tests' SMTP listener.
     public class ProgramFixture : WebApplicationFactory<Program>
     {
@@ -28,6 +29,8 @@ namespace Portals.ObroLin.Tests
                 ["Communication:Email:Smtp:Port"] = Smtp.Port.ToString()
             };
             DropDatabase("obrolin_tests_jobs");
+            UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
+            StartServer();
         }
 
         public Dictionary<string, string> Settings { get; }
