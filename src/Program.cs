@@ -30,6 +30,7 @@ namespace Portals.ObroLin
                     provider.GetRequiredService<IConfiguration>().GetSection(section).Get(configurationType) ?? Activator.CreateInstance(configurationType));
             }
 
+            services.AddMediatR(configuration => configuration.RegisterServicesFromAssembly(typeof(Program).Assembly));
             services.AddHttpContextAccessor();
             services.AddSingleton<ICurrentUserIdentity, CurrentUserIdentity>();
             services.AddTransient<IJob<EmailMessage>, EmailJob>();

@@ -1,0 +1,8 @@
+namespace Portals.ObroLin.Core.SubDomain.Queries.Analytics
+{
+    public class ProjectCalculationOverallDto
+    {
+        public OverallStatsDto NewProjectsOverall { get; set; }
+        public OverallStatsDto TotalSavingsOverall { get; set; }
+    }
+}
