@@ -1,0 +1,8 @@
+namespace Portals.ObroLin.Core.Analytics
+{
+    public enum OperationType
+    {
+        View,
+        Download
+    }
+}

@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.Companies.Entities
+{
+    public enum CompanyType
+    {
+        Owner,
+        GC,
+        Factory
+    }
+}

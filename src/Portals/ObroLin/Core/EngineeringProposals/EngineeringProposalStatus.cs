@@ -1,0 +1,10 @@
+namespace Portals.ObroLin.Core.EngineeringProposals
+{
+    public enum EngineeringProposalStatus
+    {
+        New,
+        Submitted,
+        Accepted,
+        Rejected
+    }
+}

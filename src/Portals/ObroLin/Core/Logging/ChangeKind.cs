@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.Logging
+{
+    public enum ChangeKind
+    {
+        Create,
+        Modify,
+        Delete
+    }
+}

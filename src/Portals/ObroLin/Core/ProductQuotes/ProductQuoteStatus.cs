@@ -1,0 +1,10 @@
+namespace Portals.ObroLin.Core.ProductQuotes
+{
+    public enum ProductQuoteStatus
+    {
+        New,
+        Submitted,
+        Accepted,
+        Rejected
+    }
+}

@@ -1,0 +1,11 @@
+namespace Portals.ObroLin.Core.ProjectCalcuations
+{
+    public class CalculationResult
+    {
+        public decimal TotalCostSaving { get; set; }
+        public decimal TotalAcceleratedRevenue { get; set; }
+        public decimal TotalAnticipatedTimeSavings { get; set; }
+
+        public decimal GetTotalSavings() => TotalCostSaving + TotalAcceleratedRevenue;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.ProjectCalcuations
+{
+    public enum Ownership
+    {
+        Owner,
+        GC,
+        Factory
+    }
+}

@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.ProjectCalcuations
+{
+    public enum PropertyDataType
+    {
+        Int,
+        Double,
+        String
+    }
+}

@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.ProjectCalcuations
+{
+    public enum PropertyType
+    {
+        Input,
+        Select,
+        Calculated
+    }
+}

@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.Projects
+{
+    public enum ProjectStatus
+    {
+        New,
+        InProgress,
+        Completed
+    }
+}

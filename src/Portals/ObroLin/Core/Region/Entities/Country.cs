@@ -1,0 +1,11 @@
+using Portals.ObroLin.SharedKernel.Domain.Entities;
+
+namespace Portals.ObroLin.Core.Region.Entities
+{
+    public class Country : IEntity<int>
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+    }
+}

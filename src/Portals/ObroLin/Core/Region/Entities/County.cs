@@ -1,0 +1,12 @@
+using Portals.ObroLin.SharedKernel.Domain.Entities;
+
+namespace Portals.ObroLin.Core.Region.Entities
+{
+    public class County : IEntity<int>
+    {
+        public int Id { get; set; }
+        public string Code { get; set; }
+        public string Name { get; set; }
+        public virtual State State { get; set; }
+    }
+}

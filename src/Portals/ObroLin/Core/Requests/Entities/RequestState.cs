@@ -1,0 +1,9 @@
+namespace Portals.ObroLin.Core.Requests.Entities
+{
+    public enum RequestState
+    {
+        Pending,
+        Approved,
+        Rejected
+    }
+}
