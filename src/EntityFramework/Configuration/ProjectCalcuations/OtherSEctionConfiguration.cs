@@ -1,7 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Portals.ObroLin.Core.EntityModels;
-using Portals.ObroLin.Core.Project;
 using Portals.ObroLin.Core.ProjectCalcuations;
 
 namespace Portals.ObroLin.Infrastructure.EntityFramework.Configuration.ProjectCalcuations

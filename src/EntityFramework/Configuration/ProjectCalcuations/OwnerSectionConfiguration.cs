@@ -1,9 +1,7 @@
 using System.Reflection.Emit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using Portals.ObroLin.Core.Administration;
 using Portals.ObroLin.Core.ProjectCalcuations;
-using Portals.ObroLin.Core.ProjectManagement;
 
 namespace Portals.ObroLin.Infrastructure.EntityFramework.Configuration.ProjectCalcuations
 {

@@ -69,7 +69,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics {
 
         public async Task<OverallStatsDto> GetViewsOverall() {
             var today = Clock.Today;
-            var query = _dbSet.Where(v => v.OperationType == ViewOperationType.View);
+            var query = _dbSet.Where(v => v.OperationType == OperationType.View);
             var allTotalViewsCount = await query.SumAsync(v => v.Count);
             var todayTotalViewsCount = await query.Where(v => v.Date == today).SumAsync(v => v.Count);
             var groupedQuery =

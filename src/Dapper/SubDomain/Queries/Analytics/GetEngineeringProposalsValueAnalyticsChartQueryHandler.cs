@@ -2,7 +2,6 @@ using Dapper;
 using MediatR;
 using Microsoft.Extensions.Configuration;
 using MySql.Data.MySqlClient;
-using Portals.ObroLin.Core.Repositories;
 using Portals.ObroLin.Core.SubDomain.Queries.Analytics;
 using Portals.ObroLin.SharedKernel.CQRS;
 using Portals.ObroLin.SharedKernel.Extensions;

@@ -50,7 +50,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
             var twentyWeeksAgo = now.Subtract(TimeSpan.FromDays(140));
 
             var views = await _repository
-                .GetAllAsync(v => v.Date > yearAgo && v.OperationType == DetailItemViewsOperationType.View);
+                .GetAllAsync(v => v.Date > yearAgo && v.OperationType == OperationType.View);
 
             var viewsLast30Days = views
                 .Where(v => v.Date > monthAgo)
@@ -84,7 +84,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
             var twentyWeeksAgo = now.Subtract(TimeSpan.FromDays(140));
 
             var views = await _repository
-                .GetAllAsync(v => v.Date > yearAgo && v.OperationType == DetailItemViewsOperationType.Download);
+                .GetAllAsync(v => v.Date > yearAgo && v.OperationType == OperationType.Download);
 
             var viewsLast30Days = views
                 .Where(v => v.Date > monthAgo)
