@@ -4,12 +4,17 @@ using System.Reflection;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Portals.ObroLin.Core.Logging;
 using Portals.ObroLin.Infrastructure.Authentication;
 using Portals.ObroLin.Infrastructure.Communication.Email;
+using Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Extensions;
+using Portals.ObroLin.Infrastructure.EntityFramework.Repositories;
+using Portals.ObroLin.Infrastructure.Logging;
 using Portals.ObroLin.SharedKernel.Application;
 using Portals.ObroLin.SharedKernel.Authentication;
 using Portals.ObroLin.SharedKernel.Communication.Email;
 using Portals.ObroLin.SharedKernel.Configuration;
+using Portals.ObroLin.SharedKernel.Domain.Repositories;
 using Portals.ObroLin.SharedKernel.Extensions;
 using Portals.ObroLin.SharedKernel.Helpers.Reflection;
 using Portals.ObroLin.SharedKernel.Jobs;
@@ -33,6 +38,9 @@ namespace Portals.ObroLin
             services.AddHttpContextAccessor();
             services.AddSingleton<ICurrentUserIdentity, CurrentUserIdentity>();
             services.AddTransient<IJob<EmailMessage>, EmailJob>();
+            services.AddPeerEngingDbContext(builder.Configuration);
+            services.AddScoped(typeof(IRepository<,>), typeof(Repository<,>));
+            services.AddSingleton<ILogsQueue, LogsQueue>();
 
             var modules = TypeFinder.FindTypes(type => type.IsConcrete() && type.IsOfType<IApplicationModule>())
                 .Select(type => (IApplicationModule) Activator.CreateInstance(type, builder.Configuration, builder.Environment))

@@ -25,9 +25,8 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Extensions
                 var useMariaDb = configuration.GetValue("UseMariaDb", false);
                 var serverType = useMariaDb ? ServerType.MariaDb : ServerType.MySql;
                 options.UseLazyLoadingProxies();
-                options.UseMySql(configuration.GetObroLinConnectionString("ObroLinDb"), sqlOptions =>
+                options.UseMySql(configuration.GetObroLinConnectionString("ObroLinDb"), ServerVersion.Create(new Version(mySqlVersion), serverType), sqlOptions =>
                 {
-                    sqlOptions.ServerVersion(new Version(mySqlVersion), serverType);
                     sqlOptions.MigrationsHistoryTable(tableName: "__MyMigrationsHistory");
                     sqlOptions.EnableRetryOnFailure(maxRetryCount: 100, maxRetryDelay: TimeSpan.FromSeconds(2), errorNumbersToAdd: Array.Empty<int>());
                     sqlOptions.CommandTimeout((int)TimeSpan.FromMinutes(10).TotalSeconds);
