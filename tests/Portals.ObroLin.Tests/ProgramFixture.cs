@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using MySql.Data.MySqlClient;
+using Portals.ObroLin.Infrastructure.EntityFramework;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -28,6 +30,7 @@ namespace Portals.ObroLin.Tests
                 ["Communication:Email:Smtp:Port"] = Smtp.Port.ToString()
             };
             DropDatabase("obrolin_tests_jobs");
+            using (var scope = Services.CreateScope()) scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Database.EnsureCreated();
         }
 
         public Dictionary<string, string> Settings { get; }
