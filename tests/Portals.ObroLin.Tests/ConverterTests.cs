@@ -1,0 +1,79 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.DependencyInjection;
+using Portals.ObroLin.Core.ProjectCalcuations;
+using Portals.ObroLin.Infrastructure.EntityFramework;
+using Portals.ObroLin.SharedKernel.Domain.Persistence.DataConverters;
+using Xunit;
+
+namespace Portals.ObroLin.Tests
+{
+    [Collection(nameof(ProgramFixture))]
+    public class ConverterTests
+    {
+        private readonly ProgramFixture _fixture;
+
+        public ConverterTests(ProgramFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        [Fact]
+        public void The_options_of_a_blueprint_round_trip_as_json()
+        {
+            var blueprint = new PropertyBluePrint { Id = "Test." + Guid.NewGuid(), Options = new[] { "Hotel", "Office" } };
+            using (var scope = _fixture.Services.CreateScope())
+            {
+                var db = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
+                db.Add(blueprint);
+                db.SaveChanges();
+            }
+            using (var scope = _fixture.Services.CreateScope())
+            {
+                var db = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
+                Assert.Equal(blueprint.Options, db.Set<PropertyBluePrint>().Single(b => b.Id == blueprint.Id).Options);
+                Assert.Equal("[\"Hotel\",\"Office\"]", db.Database.SqlQuery<string>($"SELECT Options AS Value FROM PropertyBluePrints WHERE Id = {blueprint.Id}").Single());
+            }
+        }
+
+        [Fact]
+        public void A_collection_converted_to_string_round_trips()
+        {
+            var options = new DbContextOptionsBuilder<NumbersContext>()
+                .UseMySql(ProgramFixture.CreateDatabase("obrolin_tests_converters"), ServerVersion.Create(new Version(10, 11), Pomelo.EntityFrameworkCore.MySql.Infrastructure.ServerType.MariaDb)).Options;
+            using (var db = new NumbersContext(options))
+            {
+                db.Database.EnsureCreated();
+                db.Add(new Numbers { Id = 1, Values = new[] { 3, 1, 2 } });
+                db.SaveChanges();
+            }
+            using (var db = new NumbersContext(options))
+            {
+                Assert.Equal(new[] { 3, 1, 2 }, db.Set<Numbers>().Single().Values);
+            }
+        }
+
+        [Fact]
+        public void The_json_converter_refuses_a_primitive_type()
+        {
+            Assert.Throws<InvalidOperationException>(() => new ModelBuilder().Entity<Numbers>().Property(numbers => numbers.Id).HasJsonConverter());
+        }
+
+        public class Numbers
+        {
+            public int Id { get; set; }
+            public IReadOnlyCollection<int> Values { get; set; }
+        }
+
+        public class NumbersContext : DbContext
+        {
+            public NumbersContext(DbContextOptions<NumbersContext> options) : base(options)
+            {
+            }
+
+            protected override void OnModelCreating(ModelBuilder builder) => builder.Entity<Numbers>().Property(numbers => numbers.Values).HasConversionToString();
+        }
+    }
+}
