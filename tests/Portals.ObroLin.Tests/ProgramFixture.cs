@@ -2,7 +2,9 @@ using System.Collections.Generic;
 using System.Net;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.DependencyInjection;
 using MySql.Data.MySqlClient;
+using Portals.ObroLin.Infrastructure.EntityFramework;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,6 +33,7 @@ namespace Portals.ObroLin.Tests
             DropDatabase("obrolin_tests_jobs");
             UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
             StartServer();
+            using (var scope = Services.CreateScope()) scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Database.EnsureCreated();
         }
 
         public Dictionary<string, string> Settings { get; }
