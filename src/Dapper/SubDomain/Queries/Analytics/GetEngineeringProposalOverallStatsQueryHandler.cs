@@ -72,11 +72,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics {
             var query = _dbSet.Where(v => v.OperationType == OperationType.View);
             var allTotalViewsCount = await query.SumAsync(v => v.Count);
             var todayTotalViewsCount = await query.Where(v => v.Date == today).SumAsync(v => v.Count);
-            var groupedQuery =
-                from views in query
-                group views by views.Date
-                into newQuery
-                select newQuery;
+            var groupedQuery = query.GroupBy(views => views.Date);
             var orderedQuery =
                 from views in groupedQuery
                 orderby views.Sum(_ => _.Count) descending

@@ -6,7 +6,6 @@ using Dapper;
 using Portals.ObroLin.Core.Analytics;
 using MySql.Data.MySqlClient;
 using Portals.ObroLin.Core.SubDomain.Queries.Analytics;
-using Portals.ObroLin.Core.SubDomain.Queries.Analytics.Bases;
 using Portals.ObroLin.SharedKernel.CQRS;
 using Portals.ObroLin.SharedKernel.Domain.Repositories;
 using Portals.ObroLin.SharedKernel.Domain.Repositories.Sorting;
