@@ -5,7 +5,6 @@ using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Migrations.Operations.Builders;
-using Portals.ObroLin.SharedKernel.Primitives;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
