@@ -5,8 +5,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20200716010448_RemoveCitiesAndTerritories")]
     public partial class RemoveCitiesAndTerritories : Migration
     {
         public RemoveCitiesAndTerritories()
