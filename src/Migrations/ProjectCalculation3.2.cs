@@ -6,8 +6,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20200925090701_ProjectCalculation3")]
     public partial class ProjectCalculation3 : Migration
     {
         protected override void Down(MigrationBuilder migrationBuilder)

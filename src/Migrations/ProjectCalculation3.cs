@@ -128,16 +128,16 @@ namespace Portals.ObroLin.Infrastructure.Migrations
                 columns: table => new
                 {
                     Id = table.Column<System.Guid>(nullable: false),
-                    CreateDate = table.Column<System.DateTime>(),
-                    DeleteDate = table.Column<System.DateTime>(nullable: true),
-                    DeleteBy = table.Column<string>(maxLength: 255, nullable: true),
                     CreatedBy = table.Column<string>(maxLength: 255, nullable: true),
-                    UpdatedBy = table.Column<string>(maxLength: 255, nullable: true),
-                    GCSectionId = table.Column<string>(maxLength: 255, nullable: true),
+                    CreationDate = table.Column<System.DateTime>(),
+                    GCSectionId = table.Column<System.Guid>(nullable: true),
+                    ModificationDate = table.Column<System.DateTime>(nullable: true),
+                    ModifiedBy = table.Column<string>(maxLength: 255, nullable: true),
+                    TradeKey = table.Column<string>(maxLength: 255, nullable: true),
                     Selection_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     Selection_UpdatedAt = table.Column<System.DateTime>(nullable: true),
                     Selection_UpdatedBy = table.Column<string>(nullable: true),
-                    Selection_Value = table.Column<System.Guid>(nullable: true)
+                    Selection_Value = table.Column<string>(maxLength: 255, nullable: true)
                 },
                 constraints: table =>
                 {
