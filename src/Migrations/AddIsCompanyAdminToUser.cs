@@ -9,5 +9,13 @@ namespace Portals.ObroLin.Infrastructure.Migrations
     [Migration("20200930142254_AddIsCompanyAdminToUser")]
     public partial class AddIsCompanyAdminToUser : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "IsCompanyAdmin",
+                table: "Identity_Users",
+                nullable: false,
+                defaultValue: false);
+        }
     }
 }
