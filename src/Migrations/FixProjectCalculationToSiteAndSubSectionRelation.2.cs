@@ -6,8 +6,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20200930143307_FixProjectCalculationToSiteAndSubSectionRelation")]
     public partial class FixProjectCalculationToSiteAndSubSectionRelation : Migration
     {
     }

@@ -8,7 +8,7 @@ namespace Portals.ObroLin.Infrastructure.Migrations
 {
     [DbContext(typeof(ObroLinDbContext))]
     [Migration("20200930143307_FixProjectCalculationToSiteAndSubSectionRelation")]
-    public class FixProjectCalculationToSiteAndSubSectionRelation : Migration
+    public partial class FixProjectCalculationToSiteAndSubSectionRelation : Migration
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
