@@ -8,8 +8,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20201016070851_RemoveSiteSection")]
     // ReSharper disable once InconsistentNaming
     public partial class RemoveSiteSection : Migration
     {
