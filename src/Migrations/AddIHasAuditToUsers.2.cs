@@ -4,8 +4,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20201126044822_AddIHasAuditToUsers")]
     public partial class AddIHasAuditToUsers : Migration
     {
     }

@@ -4,8 +4,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210310072602_AddNotesToEngineeringProposal")]
     public partial class AddNotesToEngineeringProposal : Migration
     {
         public AddNotesToEngineeringProposal()

@@ -9,8 +9,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20201102222340_AddPolicyAgreementToUser")]
     public partial class AddPolicyAgreementToUser : Migration
     {
     }

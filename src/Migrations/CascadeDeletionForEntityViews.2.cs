@@ -9,8 +9,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210309220736_CascadeDeletionForEntityViews")]
     public partial class CascadeDeletionForEntityViews : Migration
     {
         public CascadeDeletionForEntityViews()

@@ -5,8 +5,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210325044336_EngineeringProposalHistory1")]
     public partial class EngineeringProposalHistory1 : Migration
     {
     }

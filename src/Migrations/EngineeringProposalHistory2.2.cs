@@ -7,8 +7,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210325044614_EngineeringProposalHistory2")]
     public partial class EngineeringProposalHistory2 : Migration
     {
         private static void ConfigureSnapshotPanelSpecificationsConstraints<TColumns>(

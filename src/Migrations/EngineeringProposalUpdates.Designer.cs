@@ -5,8 +5,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210319181348_EngineeringProposalUpdates")]
     public partial class EngineeringProposalUpdates : Migration
     {
         public EngineeringProposalUpdates()

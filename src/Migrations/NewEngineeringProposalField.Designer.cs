@@ -6,8 +6,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210325231036_NewEngineeringProposalField")]
     partial class NewEngineeringProposalField
     {
     }

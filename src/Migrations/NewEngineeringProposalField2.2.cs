@@ -5,8 +5,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210326011623_NewEngineeringProposalField2")]
     public partial class NewEngineeringProposalField2 : Migration{
     }
 }

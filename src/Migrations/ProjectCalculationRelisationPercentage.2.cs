@@ -4,8 +4,6 @@ using Portals.ObroLin.Infrastructure.EntityFramework;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
-    [DbContext(typeof(ObroLinDbContext))]
-    [Migration("20210106225743_ProjectCalculationRelisationPercentage")]
     public partial class ProjectCalculationRelisationPercentage : Migration
     {
     }
