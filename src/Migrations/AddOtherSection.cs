@@ -12,64 +12,81 @@ namespace Portals.ObroLin.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            // The other section hung from ProjectCalculations.OtherSectionId until here; it is made
+            // anew, keyed to its project calculation as the other sections are.
+            migrationBuilder.DropForeignKey(
+                name: "FK_ProjectCalculations_OtherSections_OtherSectionId",
+                table: "ProjectCalculations");
+
+            migrationBuilder.DropIndex(
+                name: "IX_ProjectCalculations_OtherSectionId",
+                table: "ProjectCalculations");
+
+            migrationBuilder.DropColumn(
+                name: "OtherSectionId",
+                table: "ProjectCalculations");
+
+            migrationBuilder.DropTable(
+                name: "OtherSections");
+
             migrationBuilder.CreateTable(
                 name: "OtherSections",
                 columns: table => new
                 {
                     Id = table.Column<Guid>(nullable: false),
-                    CreatedOn = table.Column<DateTime>(nullable: false),
-                    UpdatedOn = table.Column<DateTime>(nullable: true),
-                    SerialNumber = table.Column<string>(maxLength: 255, nullable: true),
-                    DeletionToken = table.Column<string>(maxLength: 255, nullable: true),
-                    Revision = table.Column<int>(nullable: false)
+                    CreationDate = table.Column<DateTime>(nullable: false),
+                    CreatedBy = table.Column<string>(maxLength: 255, nullable: true),
+                    ModificationDate = table.Column<DateTime>(nullable: true),
+                    ModifiedBy = table.Column<string>(maxLength: 255, nullable: true),
+                    SerialNumber = table.Column<int>(nullable: false)
                         .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
                     TotalTrucksRequiredDropshipMaterailsTraditional_PropertyBluePri = table.Column<string>(name: "TotalTrucksRequiredDropshipMaterailsTraditional_PropertyBluePri~", maxLength: 255, nullable: true),
                     TotalTrucksRequiredDropshipMaterailsTraditional_Value = table.Column<int>(nullable: true),
-                    TotalTrucksRequiredDropshipMaterailsTraditional_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    TotalTrucksRequiredDropshipMaterailsTraditional_UpdatedAt = table.Column<DateTime>(nullable: true),
                     TotalTrucksRequiredDropshipMaterailsTraditional_UpdatedBy = table.Column<string>(nullable: true),
                     TotalTrucksRequiredForPanelInstall_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
-                    TotalTrucksRequiredForPanelInstall_Value = table.Column<double>(nullable: true),
-                    TotalTrucksRequiredForPanelInstall_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    TotalTrucksRequiredForPanelInstall_Value = table.Column<int>(nullable: true),
+                    TotalTrucksRequiredForPanelInstall_UpdatedAt = table.Column<DateTime>(nullable: true),
                     TotalTrucksRequiredForPanelInstall_UpdatedBy = table.Column<string>(nullable: true),
                     TraditionalCO2Emissions_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     TraditionalCO2Emissions_Value = table.Column<int>(nullable: true),
-                    TraditionalCO2Emissions_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    TraditionalCO2Emissions_UpdatedAt = table.Column<DateTime>(nullable: true),
                     TraditionalCO2Emissions_UpdatedBy = table.Column<string>(nullable: true),
                     MetricTonnesOfCO2Emissions_Traditional_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     MetricTonnesOfCO2Emissions_Traditional_Value = table.Column<int>(nullable: true),
-                    MetricTonnesOfCO2Emissions_Traditional_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    MetricTonnesOfCO2Emissions_Traditional_UpdatedAt = table.Column<DateTime>(nullable: true),
                     MetricTonnesOfCO2Emissions_Traditional_UpdatedBy = table.Column<string>(nullable: true),
                     MilesFromFactoryToJobsite_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     MilesFromFactoryToJobsite_Value = table.Column<int>(nullable: true),
-                    MilesFromFactoryToJobsite_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    MilesFromFactoryToJobsite_UpdatedAt = table.Column<DateTime>(nullable: true),
                     MilesFromFactoryToJobsite_UpdatedBy = table.Column<string>(nullable: true),
                     MetricTonnesOfCO2Emissions_FactoryToJobSite_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     MetricTonnesOfCO2Emissions_FactoryToJobSite_Value = table.Column<int>(nullable: true),
-                    MetricTonnesOfCO2Emissions_FactoryToJobSite_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    MetricTonnesOfCO2Emissions_FactoryToJobSite_UpdatedAt = table.Column<DateTime>(nullable: true),
                     MetricTonnesOfCO2Emissions_FactoryToJobSite_UpdatedBy = table.Column<string>(nullable: true),
                     FactoryToSite_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     FactoryToSite_Value = table.Column<int>(nullable: true),
-                    FactoryToSite_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    FactoryToSite_UpdatedAt = table.Column<DateTime>(nullable: true),
                     FactoryToSite_UpdatedBy = table.Column<string>(nullable: true),
                     GramsCO2PerMileSource1_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     GramsCO2PerMileSource1_Value = table.Column<int>(nullable: true),
-                    GramsCO2PerMileSource1_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    GramsCO2PerMileSource1_UpdatedAt = table.Column<DateTime>(nullable: true),
                     GramsCO2PerMileSource1_UpdatedBy = table.Column<string>(nullable: true),
                     CO2GramsPerTonMile_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     CO2GramsPerTonMile_Value = table.Column<int>(nullable: true),
-                    CO2GramsPerTonMile_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    CO2GramsPerTonMile_UpdatedAt = table.Column<DateTime>(nullable: true),
                     CO2GramsPerTonMile_UpdatedBy = table.Column<string>(nullable: true),
                     MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_Property = table.Column<string>(name: "MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_Property~", maxLength: 255, nullable: true),
                     MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_Value = table.Column<int>(nullable: true),
-                    MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_UpdatedAt = table.Column<DateTime>(nullable: true),
                     MetricTonnesOfCO2EmissionsWorker_toPanelized_toFactory_UpdatedBy = table.Column<string>(nullable: true),
                     WeightAveragePanel_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
-                    WeightAveragePanel_Value = table.Column<int>(nullable: true),
-                    WeightAveragePanel_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    WeightAveragePanel_Value = table.Column<double>(nullable: true),
+                    WeightAveragePanel_UpdatedAt = table.Column<DateTime>(nullable: true),
                     WeightAveragePanel_UpdatedBy = table.Column<string>(nullable: true),
                     SiteWorkerCommute_PropertyBluePrintId = table.Column<string>(maxLength: 255, nullable: true),
                     SiteWorkerCommute_Value = table.Column<int>(nullable: true),
-                    SiteWorkerCommute_UpdatedOn = table.Column<DateTime>(nullable: true),
+                    SiteWorkerCommute_UpdatedAt = table.Column<DateTime>(nullable: true),
                     SiteWorkerCommute_UpdatedBy = table.Column<string>(nullable: true),
                     ProjectCalculationId = table.Column<Guid>(nullable: true)
                 },
