@@ -6,6 +6,8 @@ using Microsoft.EntityFrameworkCore.Migrations;
 
 namespace Portals.ObroLin.Infrastructure.Migrations
 {
+    [DbContext(typeof(ObroLinDbContext))]
+    [Migration("20201208103015_AddEntityViewsTraker")]
     public partial class AddEntityViewsTraker : Migration
     {
         protected override void Down(MigrationBuilder migrationBuilder)

@@ -10,6 +10,30 @@ namespace Portals.ObroLin.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
+            migrationBuilder.DropForeignKey(
+                name: "FK_EntityViews_DetailItems_DetailItemId",
+                table: "EntityViews");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_EntityViews_EngineeringProposals_EngineeringProposalId",
+                table: "EntityViews");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_EntityViews_ProductQuotes_ProductQuoteId",
+                table: "EntityViews");
+
+            migrationBuilder.DropForeignKey(
+                name: "FK_EntityViews_Projects_ProjectId",
+                table: "EntityViews");
+
+            migrationBuilder.DropIndex(
+                name: "IX_EntityViews_Date_DetailItemId_OperationType",
+                table: "EntityViews");
+
+            migrationBuilder.DropIndex(
+                name: "IX_EntityViews_Date_EngineeringProposalId_OperationType",
+                table: "EntityViews");
+
             migrationBuilder.AddColumn<double>(
                 name: "CalculationResult_TotalAcceleratedRevenue",
                 table: "ProjectCalculations",
@@ -32,6 +56,38 @@ namespace Portals.ObroLin.Infrastructure.Migrations
                 oldClrType: typeof(string),
                 oldType: "varchar(255) CHARACTER SET utf8mb4",
                 oldNullable: false);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EntityViews_DetailItems_DetailItemId",
+                table: "EntityViews",
+                column: "DetailItemId",
+                principalTable: "DetailItems",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Restrict);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EntityViews_EngineeringProposals_EngineeringProposalId",
+                table: "EntityViews",
+                column: "EngineeringProposalId",
+                principalTable: "EngineeringProposals",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Restrict);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EntityViews_ProductQuotes_ProductQuoteId",
+                table: "EntityViews",
+                column: "ProductQuoteId",
+                principalTable: "ProductQuotes",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Restrict);
+
+            migrationBuilder.AddForeignKey(
+                name: "FK_EntityViews_Projects_ProjectId",
+                table: "EntityViews",
+                column: "ProjectId",
+                principalTable: "Projects",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Restrict);
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)

@@ -8,6 +8,15 @@ namespace Portals.ObroLin.Infrastructure.Migrations
     [Migration("20201203195256_AddValueToProject")]
     public partial class AddValueToProject : Migration
     {
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<decimal>(
+                name: "Value",
+                table: "Projects",
+                type: "decimal(65,30)",
+                nullable: false,
+                defaultValue: 0m);
+        }
     }
 
 }
