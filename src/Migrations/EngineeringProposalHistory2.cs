@@ -1,5 +1,6 @@
 using System;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Metadata;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Portals.ObroLin.Infrastructure.EntityFramework;
 
@@ -11,72 +12,61 @@ namespace Portals.ObroLin.Infrastructure.Migrations
     {
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.AddColumn<Guid>(
-                name: "DesignReviewTaskId",
-                table: "UpdatedHolder",
-                nullable: false,
-                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+            // PanelSpecification is now owned by the snapshots too: EF names each owner's table
+            // <owner table>_PanelSpecifications.
+            migrationBuilder.DropForeignKey(
+                name: "FK_PanelSpecification_EngineeringProposals_EngineeringProposalId",
+                table: "PanelSpecification");
 
-            migrationBuilder.AddColumn<Guid>(
-                name: "DesignReviewTaskId",
-                table: "OriginalHolder",
-                nullable: false,
-                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+            migrationBuilder.RenameTable(
+                name: "PanelSpecification",
+                newName: "EngineeringProposals_PanelSpecifications");
 
-            migrationBuilder.AddColumn<Guid>(
-                name: "DesignReviewTaskId",
-                table: "EngineeringProposals",
-                nullable: false,
-                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
+            migrationBuilder.AddForeignKey(
+                name: "FK_EngineeringProposals_PanelSpecifications_EngineeringProposal~",
+                table: "EngineeringProposals_PanelSpecifications",
+                column: "EngineeringProposalId",
+                principalTable: "EngineeringProposals",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
 
-            migrationBuilder.AddColumn<DateTime>(
-                name: "Date",
-                table: "DoD",
-                type: "datetime(6)",
-                nullable: true);
-
-            migrationBuilder.AddColumn<DateTime>(
-                name: "Date",
-                table: "AcceptanceApproval",
-                type: "datetime(6)",
-                nullable: true);
-
-            migrationBuilder.AddColumn<Guid>(
-                name: "DesignReviewTaskId",
-                table: "ActualBudgetCategory",
-                nullable: false,
-                defaultValue: new Guid("00000000-0000-0000-0000-000000000000"));
-
-            migrationBuilder.Sql("CALL C_S();");
+            migrationBuilder.CreateTable(
+                name: "EngineeringProposalSnapshots_PanelSpecifications",
+                columns: table => new
+                {
+                    EngineeringProposalSnapshotId = table.Column<Guid>(type: "char(36)", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    PanelType = table.Column<string>(type: "varchar(255)", maxLength: 255, nullable: true),
+                    GrossSquareFeet = table.Column<decimal>(type: "decimal(65,30)", nullable: false),
+                    NumberOfPunched = table.Column<int>(type: "int", nullable: false)
+                },
+                constraints: table => ConfigureSnapshotPanelSpecificationsConstraints(
+                    table,
+                    x => new { x.Id, x.EngineeringProposalSnapshotId },
+                    x => x.EngineeringProposalSnapshotId));
         }
 
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            migrationBuilder.Sql("CALL D_S();");
+            migrationBuilder.DropTable(
+                name: "EngineeringProposalSnapshots_PanelSpecifications");
 
-            migrationBuilder.DropColumn(
-                name: "DesignReviewTaskId",
-                table: "UpdatedHolder");
+            migrationBuilder.DropForeignKey(
+                name: "FK_EngineeringProposals_PanelSpecifications_EngineeringProposal~",
+                table: "EngineeringProposals_PanelSpecifications");
 
-            migrationBuilder.DropColumn(
-                name: "DesignReviewTaskId",
-                table: "OriginalHolder");
+            migrationBuilder.RenameTable(
+                name: "EngineeringProposals_PanelSpecifications",
+                newName: "PanelSpecification");
 
-            migrationBuilder.DropColumn(
-                name: "DesignReviewTaskId",
-                table: "EngineeringProposals");
-
-            migrationBuilder.DropColumn(
-                name: "Date",
-                table: "DoD");
-
-            migrationBuilder.DropColumn(
-                name: "Date",
-                table: "AcceptanceApproval");
-
-            migrationBuilder.DropColumn(
-                name: "DesignReviewTaskId",
-                table: "ActualBudgetCategory");
+            migrationBuilder.AddForeignKey(
+                name: "FK_PanelSpecification_EngineeringProposals_EngineeringProposalId",
+                table: "PanelSpecification",
+                column: "EngineeringProposalId",
+                principalTable: "EngineeringProposals",
+                principalColumn: "Id",
+                onDelete: ReferentialAction.Cascade);
         }
     }
 }
