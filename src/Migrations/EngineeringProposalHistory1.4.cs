@@ -69,12 +69,15 @@ namespace Portals.ObroLin.Infrastructure.Migrations
                 name: "EngineeringProposalSnapshots_Drawings",
                 columns: table => new
                 {
-                    EngineeringProposalSnapshotId = table.Column<string>(maxLength: 38, nullable: false),
-                    Id = table.Column<string>(maxLength: 38, nullable: false)
+                    EngineeringProposalSnapshotId = table.Column<Guid>(type: "char(36)", nullable: false),
+                    Id = table.Column<int>(type: "int", nullable: false)
+                        .Annotation("MySql:ValueGenerationStrategy", MySqlValueGenerationStrategy.IdentityColumn),
+                    Name = table.Column<string>(type: "varchar(255)", maxLength: 255, nullable: true),
+                    PhysicalPath = table.Column<string>(type: "varchar(255)", maxLength: 255, nullable: true)
                 },
                 constraints: table =>
                 {
-                    table.PrimaryKey("PK_EngineeringProposalSnapshots_Drawings", x => new { x.EngineeringProposalSnapshotId, x.Id });
+                    table.PrimaryKey("PK_EngineeringProposalSnapshots_Drawings", x => new { x.Id, x.EngineeringProposalSnapshotId });
                     table.ForeignKey(
                         name: "FK_EngineeringProposalSnapshots_Drawings_EngineeringProposalSna~",
                         column: x => x.EngineeringProposalSnapshotId,
