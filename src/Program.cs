@@ -2,11 +2,13 @@ using System;
 using System.Linq;
 using System.Reflection;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Portals.ObroLin.Core.Logging;
 using Portals.ObroLin.Infrastructure.Authentication;
 using Portals.ObroLin.Infrastructure.Communication.Email;
+using Portals.ObroLin.Infrastructure.EntityFramework;
 using Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Extensions;
 using Portals.ObroLin.Infrastructure.EntityFramework.Repositories;
 using Portals.ObroLin.Infrastructure.Logging;
@@ -49,6 +51,7 @@ namespace Portals.ObroLin
             foreach (var module in modules) module.ConfigureServices(services);
 
             var app = builder.Build();
+            using (var scope = app.Services.CreateScope()) scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Database.Migrate();
             foreach (var module in modules) module.Configure(app, app.Services);
             app.Run();
         }

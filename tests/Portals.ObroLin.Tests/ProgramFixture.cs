@@ -33,7 +33,6 @@ namespace Portals.ObroLin.Tests
             DropDatabase("obrolin_tests_jobs");
             UseKestrel(options => options.Listen(IPAddress.Loopback, 0));
             StartServer();
-            using (var scope = Services.CreateScope()) scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Database.EnsureCreated();
         }
 
         public Dictionary<string, string> Settings { get; }

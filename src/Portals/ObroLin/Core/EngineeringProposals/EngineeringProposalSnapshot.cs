@@ -8,6 +8,17 @@ namespace Portals.ObroLin.Core.EngineeringProposals
     public class EngineeringProposalSnapshot : Entity, IHaveAudits
     {
         public Guid EngineeringProposalId { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+        public string Email { get; set; }
+        public string Phone { get; set; }
+        public string CompanyName { get; set; }
+        public string ProjectName { get; set; }
+        public EngineeringProposalStatus Status { get; set; }
+        public DateTime DateQuoteSubmitted { get; set; }
+        public DateTime? DesignStartDate { get; set; }
+        public DateTime? FabricationStartDate { get; set; }
+        public decimal EngineeringFee { get; set; }
         public string Notes { get; set; }
         public virtual UserReference User { get; set; }
         public virtual UserReference EngineeringManager { get; set; }

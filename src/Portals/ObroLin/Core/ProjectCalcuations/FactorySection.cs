@@ -7,12 +7,12 @@ namespace Portals.ObroLin.Core.ProjectCalcuations
     {
         public Ownership Ownership { get; set; }
         public virtual Property<int?> FactoryCrewSize { get; set; }
-        public virtual Property<double> CYPerDumpster { get; set; }
-        public virtual Property<double> FactoryCostPerManHour { get; set; }
-        public virtual Property<double> FactoryOutputPanelDay { get; set; }
-        public virtual Property<double> FactoryWasteFactor { get; set; }
-        public virtual Property<double> FactoryWastePer1000SQFT { get; set; }
-        public virtual Property<double> StateFactoryWCRate { get; set; }
+        public virtual Property<decimal> CYPerDumpster { get; set; }
+        public virtual Property<decimal> FactoryCostPerManHour { get; set; }
+        public virtual Property<decimal> FactoryOutputPanelDay { get; set; }
+        public virtual Property<decimal> FactoryWasteFactor { get; set; }
+        public virtual Property<decimal> FactoryWastePer1000SQFT { get; set; }
+        public virtual Property<decimal> StateFactoryWCRate { get; set; }
         public virtual Property<int> AveragePanelSize { get; set; }
         public virtual Property<int> DailyWorkingHours { get; set; }
         public virtual Property<int> FactoryWorkingDaysPerWeek { get; set; }

@@ -12,7 +12,7 @@ namespace Portals.ObroLin.Core.ProjectCalcuations
         public virtual Property<int?> PanelizedExteriorSkin { get; set; }
         public virtual Property<int?> TotalConstructionDurationMonths { get; set; }
         public virtual Property<int?> TotalGSF { get; set; }
-        public virtual Property<double> HoursPerBid { get; set; }
+        public virtual Property<decimal> HoursPerBid { get; set; }
         public virtual Property<int> BidsPerSub { get; set; }
         public virtual Property<int> CostPerFRI { get; set; }
         public virtual Property<int> CostPerHour { get; set; }

@@ -5,7 +5,7 @@ namespace Portals.ObroLin.Core.ProjectCalcuations
 {
     public class OtherSection : Entity, IHaveAudits
     {
-        public virtual Property<double> WeightAveragePanel { get; set; }
+        public virtual Property<decimal> WeightAveragePanel { get; set; }
         public virtual Property<int> CO2GramsPerTonMile { get; set; }
         public virtual Property<int> FactoryToSite { get; set; }
         public virtual Property<int> GramsCO2PerMileSource1 { get; set; }

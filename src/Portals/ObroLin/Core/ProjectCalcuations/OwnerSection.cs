@@ -6,14 +6,14 @@ namespace Portals.ObroLin.Core.ProjectCalcuations
     public class OwnerSection : Entity, IHaveAudits
     {
         public Ownership Ownership { get; set; }
-        public virtual Property<double?> AEFees { get; set; }
+        public virtual Property<decimal?> AEFees { get; set; }
         public virtual Property<int?> ExteriorSkinBudget { get; set; }
         public virtual Property<int?> TotalConstructionBudget { get; set; }
-        public virtual Property<double> AnnualCostOfDebt { get; set; }
-        public virtual Property<double> AnnualCostOfEquity { get; set; }
-        public virtual Property<double> ImpactFees { get; set; }
-        public virtual Property<double> LandCost { get; set; }
-        public virtual Property<double> MonthlyLeaseRate { get; set; }
+        public virtual Property<decimal> AnnualCostOfDebt { get; set; }
+        public virtual Property<decimal> AnnualCostOfEquity { get; set; }
+        public virtual Property<decimal> ImpactFees { get; set; }
+        public virtual Property<decimal> LandCost { get; set; }
+        public virtual Property<decimal> MonthlyLeaseRate { get; set; }
         public virtual Property<int> AvgDailyRate { get; set; }
         public virtual Property<int> LoanToValue { get; set; }
         public virtual Property<int> OccupancyRate { get; set; }
