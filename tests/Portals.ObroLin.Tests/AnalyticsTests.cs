@@ -24,13 +24,8 @@ namespace Portals.ObroLin.Tests
         public AnalyticsTests(ProgramFixture fixture)
         {
             _fixture = fixture;
-            InScope(db => db.Database.ExecuteSqlRaw(
+            _fixture.InScope(db => db.Database.ExecuteSqlRaw(
                 "SET FOREIGN_KEY_CHECKS = 0; DELETE FROM EntityViews; DELETE FROM EngineeringProposals; DELETE FROM ProjectCalculations; SET FOREIGN_KEY_CHECKS = 1;"));
-        }
-
-        private void InScope(Action<ObroLinDbContext> action)
-        {
-            using (var scope = _fixture.Services.CreateScope()) action(scope.ServiceProvider.GetRequiredService<ObroLinDbContext>());
         }
 
         private T Send<T>(IRequest<T> query)
@@ -41,7 +36,7 @@ namespace Portals.ObroLin.Tests
         private void AddDetailItemViews(params (int DaysAgo, int Count, OperationType Type)[] views)
         {
             var item = new DetailItem { Name = "Wall panel", Number = "D-1" };
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 db.Add(item);
                 db.AddRange(views.Select(v => new DetailItemViews { DetailItem = item, Date = Today.AddDays(-v.DaysAgo), Count = v.Count, OperationType = v.Type }));
@@ -52,7 +47,7 @@ namespace Portals.ObroLin.Tests
         private EngineeringProposal AddProposal(DateTime created, decimal fee = 0)
         {
             var proposal = new EngineeringProposal { ProjectName = "Tower", EngineeringFee = fee };
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 db.Add(proposal);
                 db.SaveChanges();
@@ -68,7 +63,7 @@ namespace Portals.ObroLin.Tests
                 ProjectName = "Hotel",
                 CalculationResult = new CalculationResult { TotalCostSaving = costSaving, TotalAcceleratedRevenue = acceleratedRevenue }
             };
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 db.Add(calculation);
                 db.SaveChanges();
@@ -121,7 +116,7 @@ namespace Portals.ObroLin.Tests
             AddProposal(Clock.Now);
             for (var i = 0; i < 3; i++) AddProposal(Today.AddDays(-3).AddHours(10));
             AddProposal(Today.AddDays(-50));
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 db.AddRange(new EngineeringProposalViews { EngineeringProposalId = proposal.Id, Date = Today, Count = 4, OperationType = OperationType.View },
                     new EngineeringProposalViews { EngineeringProposalId = proposal.Id, Date = Today.AddDays(-1), Count = 6, OperationType = OperationType.View });
@@ -140,7 +135,7 @@ namespace Portals.ObroLin.Tests
             var proposal = AddProposal(Clock.Now);
             AddProposal(Today.AddDays(-3).AddHours(10));
             AddProposal(Today.AddDays(-60));
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 db.Add(new EngineeringProposalViews { EngineeringProposalId = proposal.Id, Date = Today.AddDays(-1), Count = 6, OperationType = OperationType.View });
                 db.SaveChanges();

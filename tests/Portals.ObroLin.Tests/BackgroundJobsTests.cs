@@ -30,7 +30,7 @@ namespace Portals.ObroLin.Tests
             var response = await _program.CreateClient().GetAsync("/jobs-dashboard");
 
             Assert.Equal(HttpStatusCode.OK, response.StatusCode);
-            using (var connection = new MySqlConnection(ProgramFixture.Server))
+            using (var connection = new MySqlConnection(ProgramFixture.MariaDbServer))
             {
                 connection.Open();
                 var count = new MySqlCommand("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME = 'obrolin_tests_jobs'", connection).ExecuteScalar();

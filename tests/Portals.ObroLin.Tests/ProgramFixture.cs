@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using Microsoft.AspNetCore.Hosting;
@@ -20,14 +21,14 @@ namespace Portals.ObroLin.Tests
     // sending its e-mail to the tests' SMTP listener.
     public class ProgramFixture : WebApplicationFactory<Program>
     {
-        public const string Server = "Server=127.0.0.1;Port=3306;User=obrolin;Password=obrolin;";
+        public const string MariaDbServer = "Server=127.0.0.1;Port=3306;User=obrolin;Password=obrolin;";
 
         public ProgramFixture()
         {
             Settings = new Dictionary<string, string>
             {
                 ["ConnectionStrings:ObroLinDb"] = CreateDatabase("obrolin_tests"),
-                ["ConnectionStrings:BackgroundJobs"] = Server + "Database=obrolin_tests_jobs;",
+                ["ConnectionStrings:BackgroundJobs"] = MariaDbServer + "Database=obrolin_tests_jobs;",
                 ["Communication:Email:Smtp:Port"] = Smtp.Port.ToString()
             };
             DropDatabase("obrolin_tests_jobs");
@@ -39,18 +40,23 @@ namespace Portals.ObroLin.Tests
 
         public SmtpListener Smtp { get; } = new SmtpListener();
 
+        public void InScope(Action<ObroLinDbContext> action)
+        {
+            using (var scope = Services.CreateScope()) action(scope.ServiceProvider.GetRequiredService<ObroLinDbContext>());
+        }
+
         public static string CreateDatabase(string name)
         {
             DropDatabase(name);
             Execute($"CREATE DATABASE `{name}`");
-            return Server + $"Database={name};";
+            return MariaDbServer + $"Database={name};";
         }
 
         public static void DropDatabase(string name) => Execute($"DROP DATABASE IF EXISTS `{name}`");
 
         private static void Execute(string sql)
         {
-            using (var connection = new MySqlConnection(Server))
+            using (var connection = new MySqlConnection(MariaDbServer))
             {
                 connection.Open();
                 new MySqlCommand(sql, connection).ExecuteNonQuery();

@@ -20,24 +20,19 @@ namespace Portals.ObroLin.Tests
             _fixture = fixture;
         }
 
-        private void InScope(Action<ObroLinDbContext> action)
-        {
-            using (var scope = _fixture.Services.CreateScope()) action(scope.ServiceProvider.GetRequiredService<ObroLinDbContext>());
-        }
-
         [Fact]
         public void Adding_and_modifying_set_the_audits_from_the_clock_and_the_identity()
         {
             var email = _fixture.Services.GetRequiredService<ICurrentUserIdentity>().User.Email;
             var company = new Company { Name = "Audited" };
             var before = Clock.Now;
-            InScope(db => { db.Add(company); db.SaveChanges(); });
+            _fixture.InScope(db => { db.Add(company); db.SaveChanges(); });
             Assert.InRange(company.CreationDate, before, Clock.Now);
             Assert.Equal(email, company.CreatedBy);
             Assert.Null(company.ModificationDate);
 
-            InScope(db => { db.Set<Company>().Single(c => c.Id == company.Id).Name = "Changed"; db.SaveChanges(); });
-            InScope(db =>
+            _fixture.InScope(db => { db.Set<Company>().Single(c => c.Id == company.Id).Name = "Changed"; db.SaveChanges(); });
+            _fixture.InScope(db =>
             {
                 var saved = db.Set<Company>().Single(c => c.Id == company.Id);
                 Assert.InRange(saved.ModificationDate.Value, company.CreationDate, Clock.Now);
@@ -51,13 +46,13 @@ namespace Portals.ObroLin.Tests
         {
             var first = new Company { Name = "First" };
             var second = new Company { Name = "Second" };
-            InScope(db => { db.AddRange(first, second); db.SaveChanges(); });
+            _fixture.InScope(db => { db.AddRange(first, second); db.SaveChanges(); });
             Assert.True(first.SerialNumber > 0);
             Assert.NotEqual(first.SerialNumber, second.SerialNumber);
 
             var serialNumber = first.SerialNumber;
-            InScope(db => { db.Update(new Company { Id = first.Id, Name = "Renamed", SerialNumber = serialNumber + 1000 }); db.SaveChanges(); });
-            InScope(db =>
+            _fixture.InScope(db => { db.Update(new Company { Id = first.Id, Name = "Renamed", SerialNumber = serialNumber + 1000 }); db.SaveChanges(); });
+            _fixture.InScope(db =>
             {
                 var saved = db.Set<Company>().Single(c => c.Id == first.Id);
                 Assert.Equal("Renamed", saved.Name);
@@ -69,15 +64,15 @@ namespace Portals.ObroLin.Tests
         public void An_enum_is_stored_as_its_name()
         {
             var company = new Company { Name = "Builder", CompanyType = CompanyType.GC };
-            InScope(db => { db.Add(company); db.SaveChanges(); });
-            InScope(db => Assert.Equal("GC",
+            _fixture.InScope(db => { db.Add(company); db.SaveChanges(); });
+            _fixture.InScope(db => Assert.Equal("GC",
                 db.Database.SqlQuery<string>($"SELECT CompanyType AS Value FROM Companies WHERE Id = {company.Id}").Single()));
         }
 
         [Fact]
         public void Tables_are_pluralized_and_the_identity_tables_prefixed()
         {
-            InScope(db =>
+            _fixture.InScope(db =>
             {
                 var tables = db.Database.SqlQuery<string>($"SELECT TABLE_NAME AS Value FROM information_schema.TABLES WHERE TABLE_SCHEMA = DATABASE()").ToList();
                 Assert.Subset(tables.ToHashSet(), new[] { "Companies", "AutoHistoryEntries", "ProjectCalculationUsers", "Identity_Users", "Identity_UserRoles", "Identity_UserClaims" }.ToHashSet());
