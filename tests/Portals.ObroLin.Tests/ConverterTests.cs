@@ -24,18 +24,16 @@ namespace Portals.ObroLin.Tests
         public void The_options_of_a_blueprint_round_trip_as_json()
         {
             var blueprint = new PropertyBluePrint { Id = "Test." + Guid.NewGuid(), Options = new[] { "Hotel", "Office" } };
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(db =>
             {
-                var db = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
                 db.Add(blueprint);
                 db.SaveChanges();
-            }
-            using (var scope = _fixture.Services.CreateScope())
+            });
+            _fixture.InScope(db =>
             {
-                var db = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
                 Assert.Equal(blueprint.Options, db.Set<PropertyBluePrint>().Single(b => b.Id == blueprint.Id).Options);
                 Assert.Equal("[\"Hotel\",\"Office\"]", db.Database.SqlQuery<string>($"SELECT Options AS Value FROM PropertyBluePrints WHERE Id = {blueprint.Id}").Single());
-            }
+            });
         }
 
         [Fact]

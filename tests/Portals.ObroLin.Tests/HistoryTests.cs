@@ -25,16 +25,15 @@ namespace Portals.ObroLin.Tests
         public void An_add_a_modify_and_a_delete_become_history_entries_that_the_periodic_job_writes()
         {
             var company = new Company { Name = "Tracked" };
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(db =>
             {
-                var db = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
                 db.Add(company);
                 db.SaveChanges();
                 company.Name = "Renamed";
                 db.SaveChanges();
                 db.Remove(company);
                 db.SaveChanges();
-            }
+            });
 
             HangfireJobManager.RunPeriodicJob(typeof(AutoHistoryEntriesWriterJob).AssemblyQualifiedName);
 

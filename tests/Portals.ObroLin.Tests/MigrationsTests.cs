@@ -76,16 +76,14 @@ namespace Portals.ObroLin.Tests
                 GCSection = new GCSection(), FactorySection = new FactorySection(), SiteAndSubSection = new SiteAndSubSection(),
                 OtherSection = new OtherSection { WeightAveragePanel = new Property<decimal> { Value = 3.5m, UpdatedBy = Ownership.Factory } }
             };
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(context =>
             {
-                var context = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
                 context.AddRange(proposal, calculation);
                 context.SaveChanges();
-            }
+            });
 
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(context =>
             {
-                var context = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>();
                 var savedProposal = context.Set<EngineeringProposal>().Single(p => p.Id == proposal.Id);
                 Assert.Equal("Ann", savedProposal.User.FirstName);
                 Assert.Equal("/files/a.pdf", savedProposal.Drawings.Single().PhysicalPath);
@@ -97,7 +95,7 @@ namespace Portals.ObroLin.Tests
                 Assert.Equal("AEFees", savedCalculation.OwnerSection.AEFees.PropertyBluePrint.Id);
                 Assert.Equal(Ownership.Factory, savedCalculation.OtherSection.WeightAveragePanel.UpdatedBy);
                 Assert.NotNull(savedCalculation.SiteAndSubSection);
-            }
+            });
         }
 
         // Each table and each column with its nullability and its type, and no table besides them and the history table.

@@ -43,11 +43,7 @@ namespace Portals.ObroLin.Tests
 
             HangfireJobManager.RunPeriodicJob(typeof(AutoHistoryEntriesWriterJob).AssemblyQualifiedName);
 
-            using (var scope = _fixture.Services.CreateScope())
-            {
-                var saved = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Set<AutoHistoryEntry>().Single(e => e.Id == entry.Id);
-                Assert.Equal(entry.RowId, saved.RowId);
-            }
+            _fixture.InScope(db => Assert.Equal(entry.RowId, db.Set<AutoHistoryEntry>().Single(e => e.Id == entry.Id).RowId));
         }
     }
 }

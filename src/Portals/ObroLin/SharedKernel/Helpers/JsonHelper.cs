@@ -5,11 +5,11 @@ namespace Portals.ObroLin.SharedKernel.Helpers
 {
     public static class JsonHelper
     {
-        public static JsonSerializer JsonSerializer { get; } = JsonSerializer.Create(CreateSettings(false, null));
+        public static JsonSerializer JsonSerializer { get; } = JsonSerializer.Create(CreateSettings(false));
 
         public static string Serialize(object value, bool camelCase, bool indented, JsonSerializerSettings settings)
         {
-            settings = settings ?? CreateSettings(camelCase, null);
+            settings = settings ?? CreateSettings(camelCase);
             settings.Formatting = indented ? Formatting.Indented : Formatting.None;
             return JsonConvert.SerializeObject(value, settings);
         }
@@ -18,14 +18,14 @@ namespace Portals.ObroLin.SharedKernel.Helpers
 
         public static T Deserialize<T>(this string json)
         {
-            return JsonConvert.DeserializeObject<T>(json, CreateSettings(false, null));
+            return JsonConvert.DeserializeObject<T>(json, CreateSettings(false));
         }
 
-        private static JsonSerializerSettings CreateSettings(bool camelCase, IContractResolver contractResolver)
+        private static JsonSerializerSettings CreateSettings(bool camelCase)
         {
             return new JsonSerializerSettings
             {
-                ContractResolver = contractResolver ?? (camelCase ? new CamelCasePropertyNamesContractResolver() : new DefaultContractResolver()),
+                ContractResolver = camelCase ? new CamelCasePropertyNamesContractResolver() : new DefaultContractResolver(),
                 ReferenceLoopHandling = ReferenceLoopHandling.Ignore
             };
         }
