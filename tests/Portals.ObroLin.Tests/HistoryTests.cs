@@ -59,5 +59,32 @@ namespace Portals.ObroLin.Tests
                 Assert.Equal("Renamed", (string) deleted["Name"]);
             }
         }
+
+        [Fact]
+        public void A_detached_update_of_an_enum_property_writes_the_database_value_as_before()
+        {
+            var company = new Company { Name = "Detached", CompanyType = CompanyType.Factory };
+            _fixture.InScope(db =>
+            {
+                db.Add(company);
+                db.SaveChanges();
+            });
+            _fixture.InScope(db =>
+            {
+                db.Update(new Company { Id = company.Id, Name = "Detached", CompanyType = CompanyType.GC });
+                db.SaveChanges();
+            });
+
+            HangfireJobManager.RunPeriodicJob(typeof(AutoHistoryEntriesWriterJob).AssemblyQualifiedName);
+
+            using (var scope = _fixture.Services.CreateScope())
+            {
+                var modification = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Set<AutoHistoryEntry>()
+                    .Single(entry => entry.RowId == company.Id.ToString() && entry.Kind == ChangeKind.Modify);
+                var changed = JObject.Parse(modification.Changed);
+                Assert.Equal((int) CompanyType.Factory, (int) changed["before"]["CompanyType"]);
+                Assert.Equal((int) CompanyType.GC, (int) changed["after"]["CompanyType"]);
+            }
+        }
     }
 }

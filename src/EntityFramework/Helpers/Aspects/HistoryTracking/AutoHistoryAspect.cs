@@ -83,7 +83,7 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects.History
                     //设置before
                     if (property.OriginalValue != null)
                     {
-                        if (property.OriginalValue != property.CurrentValue)
+                        if (!Equals(property.OriginalValue, property.CurrentValue))
                         {
                             before[property.Metadata.Name] = JToken.FromObject(property.OriginalValue, JsonHelper.JsonSerializer);
                         }
