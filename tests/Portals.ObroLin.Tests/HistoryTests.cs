@@ -1,10 +1,8 @@
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using Portals.ObroLin.Core.Companies.Entities;
 using Portals.ObroLin.Core.Logging;
-using Portals.ObroLin.Infrastructure.EntityFramework;
 using Portals.ObroLin.Infrastructure.Hangfire;
 using Portals.ObroLin.Infrastructure.Logging;
 using Xunit;
@@ -37,9 +35,9 @@ namespace Portals.ObroLin.Tests
 
             HangfireJobManager.RunPeriodicJob(typeof(AutoHistoryEntriesWriterJob).AssemblyQualifiedName);
 
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(db =>
             {
-                var entries = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Set<AutoHistoryEntry>()
+                var entries = db.Set<AutoHistoryEntry>()
                     .Where(entry => entry.RowId == company.Id.ToString()).OrderBy(entry => entry.Created).ToList();
                 Assert.Equal(new[] { ChangeKind.Create, ChangeKind.Modify, ChangeKind.Delete }, entries.Select(entry => entry.Kind));
                 Assert.All(entries, entry => Assert.Equal("Company", entry.EntityName));
@@ -57,7 +55,7 @@ namespace Portals.ObroLin.Tests
                 var deleted = JObject.Parse(entries[2].Changed);
                 Assert.Equal(company.Id.ToString(), (string) deleted["Id"]);
                 Assert.Equal("Renamed", (string) deleted["Name"]);
-            }
+            });
         }
 
         [Fact]
@@ -77,14 +75,14 @@ namespace Portals.ObroLin.Tests
 
             HangfireJobManager.RunPeriodicJob(typeof(AutoHistoryEntriesWriterJob).AssemblyQualifiedName);
 
-            using (var scope = _fixture.Services.CreateScope())
+            _fixture.InScope(db =>
             {
-                var modification = scope.ServiceProvider.GetRequiredService<ObroLinDbContext>().Set<AutoHistoryEntry>()
+                var modification = db.Set<AutoHistoryEntry>()
                     .Single(entry => entry.RowId == company.Id.ToString() && entry.Kind == ChangeKind.Modify);
                 var changed = JObject.Parse(modification.Changed);
                 Assert.Equal((int) CompanyType.Factory, (int) changed["before"]["CompanyType"]);
                 Assert.Equal((int) CompanyType.GC, (int) changed["after"]["CompanyType"]);
-            }
+            });
         }
     }
 }
