@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
+using Portals.ObroLin.Core.Companies.Entities;
 using Portals.ObroLin.Core.ProjectCalcuations;
 using Portals.ObroLin.Infrastructure.EntityFramework;
 using Portals.ObroLin.SharedKernel.Domain.Persistence.DataConverters;
@@ -57,6 +58,24 @@ namespace Portals.ObroLin.Tests
         public void The_json_converter_refuses_a_primitive_type()
         {
             Assert.Throws<InvalidOperationException>(() => new ModelBuilder().Entity<Numbers>().Property(numbers => numbers.Id).HasJsonConverter());
+        }
+
+        [Fact]
+        public void A_nullable_enum_stored_as_an_empty_string_reads_back_as_null()
+        {
+            var builder = new ModelBuilder();
+            builder.Entity<Flagged>().Property(flagged => flagged.Type);
+            var aspect = Activator.CreateInstance(typeof(ObroLinDbContext).Assembly.GetType("Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects.DefaultConventions.EnumToStringConventionAspect"));
+            aspect.GetType().GetMethod("Apply").Invoke(aspect, new object[] { builder });
+            var converter = builder.Model.FindEntityType(typeof(Flagged)).FindProperty(nameof(Flagged.Type)).GetValueConverter();
+            Assert.Null(converter.ConvertFromProvider(""));
+            Assert.Equal(CompanyType.GC, converter.ConvertFromProvider("GC"));
+        }
+
+        public class Flagged
+        {
+            public int Id { get; set; }
+            public CompanyType? Type { get; set; }
         }
 
         public class Numbers

@@ -45,7 +45,7 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects.Default
         private class NullableEnumConverter<TEnum> : ValueConverter<TEnum?, string> where TEnum : struct
         {
             private static readonly Expression<Func<TEnum?, string>> _toProvider = enumValue => (enumValue.HasValue ? enumValue.ToString() : string.Empty);
-            private static readonly Expression<Func<string, TEnum?>> _fromProvider = stringValue => (string.IsNullOrWhiteSpace(stringValue) ? default(TEnum) : (TEnum) Enum.Parse(typeof(TEnum), stringValue));
+            private static readonly Expression<Func<string, TEnum?>> _fromProvider = stringValue => (string.IsNullOrWhiteSpace(stringValue) ? default(TEnum?) : (TEnum) Enum.Parse(typeof(TEnum), stringValue));
 
             public NullableEnumConverter() : base(_toProvider, _fromProvider)
             {
