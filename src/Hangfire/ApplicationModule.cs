@@ -36,7 +36,6 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
             
             services.AddSingleton<IJobManager, HangfireJobManager>();
             services.AddHangfire(configuration => { configuration.UseStorage(CreateMySqlStorage()); });
-            services.AddHangfireServer();
         }
 
         public void Configure(IApplicationBuilder app, IServiceProvider serviceProvider)
