@@ -34,15 +34,12 @@ namespace Portals.ObroLin.Infrastructure.Communication.Email
 
         public async Task RunAsync(EmailMessage message)
         {
-            var mailClient = GetSmtpClient();
-            var smtpMessage = CreateSmtpMessage(message);
+            using var mailClient = GetSmtpClient();
+            using var smtpMessage = CreateSmtpMessage(message);
 
             var policyResult = await CreatePolicy().ExecuteAndCaptureAsync(() => mailClient.SendMailAsync(smtpMessage));
             if (policyResult.Outcome != OutcomeType.Successful)
                 _logger.LogError(policyResult.FinalException, "Failed in all attempts to send message.");
-
-            mailClient.Dispose();
-            smtpMessage.Dispose();
         }
 
         private MailMessage CreateSmtpMessage(EmailMessage message)
@@ -57,10 +54,18 @@ namespace Portals.ObroLin.Infrastructure.Communication.Email
                 HeadersEncoding = Encoding.UTF8,
                 SubjectEncoding = Encoding.UTF8
             };
-            smtpMessage.To.AddRange(message.To.Select(GetMailAddress));
-            smtpMessage.CC.AddRange(message.Cc.Select(GetMailAddress));
-            smtpMessage.ReplyToList.AddRange(message.ReplyTo.Select(GetMailAddress));
-            smtpMessage.Attachments.AddRange(message.AttachmentFilePaths.Select(a => new Attachment(a.FilePath)));
+            try
+            {
+                smtpMessage.To.AddRange(message.To.Select(GetMailAddress));
+                smtpMessage.CC.AddRange(message.Cc.Select(GetMailAddress));
+                smtpMessage.ReplyToList.AddRange(message.ReplyTo.Select(GetMailAddress));
+                smtpMessage.Attachments.AddRange(message.AttachmentFilePaths.Select(a => new Attachment(a.FilePath)));
+            }
+            catch
+            {
+                smtpMessage.Dispose();
+                throw;
+            }
 
             return smtpMessage;
         }
