@@ -73,7 +73,7 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects.History
 
         string GetModification(EntityEntry entry, IEnumerable<PropertyEntry> properties)
         {
-            var deligate = new JObject();
+            var modification = new JObject();
             var before = new JObject();
             var after = new JObject();
             foreach (var property in properties)
@@ -104,10 +104,10 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Helpers.Aspects.History
                 }
             }
 
-            deligate["before"] = before;
-            deligate["after"] = after;
+            modification["before"] = before;
+            modification["after"] = after;
 
-            return deligate.ToString();
+            return modification.ToString();
         }
 
         string GetAddedItem(IEnumerable<PropertyEntry> properties)
