@@ -60,10 +60,10 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
                                             ORDER BY `Date` DESC";
 
 
-            var insertedUserByWeek = await connection.QueryAsync<DateAmountPair>(query,
+            var newProposalsByWeek = await connection.QueryAsync<DateAmountPair>(query,
                 new {StartDate = twentyWeeksAgo.ToString("yyyy-MM-dd")});
 
-            var insertedUserByDay = await connection.QueryAsync<DateAmountPair>(@"SELECT 
+            var newProposalsByDay = await connection.QueryAsync<DateAmountPair>(@"SELECT 
                                                 CAST(CreationDate AS DATE) AS Date, COUNT(*) AS Amount
                                             FROM
                                                 EngineeringProposals
@@ -73,7 +73,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
                                             ORDER BY `Date` DESC",
                 new {StartDate = monthAgo.ToString("yyyy-MM-dd")});
 
-            var insertedUserByMonth = await connection.QueryAsync<DateAmountPair>(@"SELECT 
+            var newProposalsByMonth = await connection.QueryAsync<DateAmountPair>(@"SELECT 
 															DATE(DATE_FORMAT(CreationDate, '%Y-%m-01')) AS Date,
 															COUNT(*) AS Amount
 														FROM
@@ -82,7 +82,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
 														ORDER BY `Date` DESC
 														LIMIT 12");
 
-            return new AnalyticsChartDto(insertedUserByWeek, insertedUserByMonth, insertedUserByDay);
+            return new AnalyticsChartDto(newProposalsByWeek, newProposalsByMonth, newProposalsByDay);
         }
 
         public async Task<AnalyticsChartDto> GetViewsChart()
@@ -95,21 +95,21 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
             var views = await _repository
                 .GetAllAsync(v => v.Date > yearAgo && v.OperationType == OperationType.View);
 
-            var dateInMonth = views
+            var viewsLast30Days = views
                 .Where(v => v.Date > monthAgo)
                 .GroupBy(v => v.Date)
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var weekDateInMonth = views
+            var viewsLast20Weeks = views
                 .Where(v => v.Date > twentyWeeksAgo)
                 .GroupBy(v => v.Date.GetWeekStart())
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var monthDate = views
+            var viewsLast12Months = views
                 .GroupBy(v => v.Date.GetMonthStart())
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            return new AnalyticsChartDto(weekDateInMonth, monthDate, dateInMonth);
+            return new AnalyticsChartDto(viewsLast20Weeks, viewsLast12Months, viewsLast30Days);
         }
     }
 }

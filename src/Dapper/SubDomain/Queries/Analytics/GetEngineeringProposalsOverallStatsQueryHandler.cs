@@ -31,7 +31,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics {
         public async Task<ProjectOverallDto> Handle(
             GetOverallStatsQuery<Core.EngineeringProposals.EngineeringProposal, ProjectOverallDto> request,
             CancellationToken cancellationToken) {
-            var newProposalsOverall = await GetNewProjectsOverall();
+            var newProposalsOverall = await GetNewProposalsOverall();
             var proposalViewsOverall = await GetViewsOverall();
             return new ProjectOverallDto {
                 NewProjectsOverall = newProposalsOverall,
@@ -40,7 +40,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics {
             };
         }
 
-        private async Task<OverallStatsDto> GetNewProjectsOverall() {
+        private async Task<OverallStatsDto> GetNewProposalsOverall() {
             using var connection =
                 new MySqlConnection(_configuration.GetObroLinConnectionString("ObroLinDb"));
             const string bestDayEverQuery = @"SELECT

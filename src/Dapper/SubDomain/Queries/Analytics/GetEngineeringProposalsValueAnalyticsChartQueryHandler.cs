@@ -46,9 +46,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
 
 				var results = await connection.QueryAsync<DateAmountPair>(sql);
 
-				var engineeringProposalsValueChart = AnalyticsChartDto.FillMonthlyGaps(results, today.GetMonthStart());
-
-				return engineeringProposalsValueChart;
+				return AnalyticsChartDto.FillMonthlyGaps(results, today.GetMonthStart());
 			}
 		}
 	}

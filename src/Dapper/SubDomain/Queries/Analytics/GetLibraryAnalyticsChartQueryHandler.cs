@@ -66,11 +66,7 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
                 .GroupBy(v => v.Date.GetMonthStart())
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var viewsLastYear = viewsLast30Days;
-
-            var chart = new AnalyticsChartDto(viewsLast20Weeks, viewsLast12Months, viewsLastYear);
-
-            return chart;
+            return new AnalyticsChartDto(viewsLast20Weeks, viewsLast12Months, viewsLast30Days);
         }
 
         public async Task<AnalyticsChartDto> GetDownloadsChart()
@@ -83,28 +79,24 @@ namespace Portals.ObroLin.Infrastructure.Dapper.SubDomain.Queries.Analytics
 
             var twentyWeeksAgo = now.Subtract(TimeSpan.FromDays(140));
 
-            var views = await _repository
+            var downloads = await _repository
                 .GetAllAsync(v => v.Date > yearAgo && v.OperationType == OperationType.Download);
 
-            var viewsLast30Days = views
+            var downloadsLast30Days = downloads
                 .Where(v => v.Date > monthAgo)
                 .GroupBy(v => v.Date)
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var viewsLast20Weeks = views
+            var downloadsLast20Weeks = downloads
                 .Where(v => v.Date > twentyWeeksAgo)
                 .GroupBy(v => v.Date.GetWeekStart())
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var viewsLast12Months = views
+            var downloadsLast12Months = downloads
                 .GroupBy(v => v.Date.GetMonthStart())
                 .Select(g => new DateAmountPair(g.Key, g.Sum(v => v.Count)));
 
-            var viewsLastYear = viewsLast30Days;
-
-            var chart = new AnalyticsChartDto(viewsLast20Weeks, viewsLast12Months, viewsLastYear);
-
-            return chart;
+            return new AnalyticsChartDto(downloadsLast20Weeks, downloadsLast12Months, downloadsLast30Days);
         }
     }
 }
