@@ -17,14 +17,14 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
 {
     public class HangfireJobManager : JobManagerBase, IJobManager
     {
-        private readonly ICurrentUserIdentity _userSession;
+        private readonly ICurrentUserIdentity _userIdentity;
         private readonly ILogger<HangfireJobManager> _logger;
         private static IServiceProvider _serviceProvider;
 
-        public HangfireJobManager(IServiceProvider serviceProvider, ICurrentUserIdentity userSession, ILogger<HangfireJobManager> logger)
+        public HangfireJobManager(IServiceProvider serviceProvider, ICurrentUserIdentity userIdentity, ILogger<HangfireJobManager> logger)
         {
             _serviceProvider = serviceProvider;
-            _userSession     = userSession;
+            _userIdentity    = userIdentity;
             _logger          = logger;
         }
 
@@ -52,7 +52,7 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
             {
                 var logger = scope.ServiceProvider.GetService<ILogger<HangfireJobManager>>();
                 var jobType = Type.GetType(jobQualifiedName);
-                var job     = CreateJobType(jobType, scope.ServiceProvider);
+                var job     = CreateJob(jobType, scope.ServiceProvider);
                 if (job == null)
                 {
                     var message = $"Couldn't instantiate type {jobQualifiedName}";
@@ -116,7 +116,7 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
             return type.IsConcrete() && type.IsOfType<IPeriodicJob>();
         }
 
-        private static IPeriodicJob CreateJobType(Type jobType, IServiceProvider serviceProvider)
+        private static IPeriodicJob CreateJob(Type jobType, IServiceProvider serviceProvider)
         {
             if (jobType == null) return null;
             return ActivatorUtilities.CreateInstance(serviceProvider, jobType) as IPeriodicJob;
@@ -124,7 +124,7 @@ namespace Portals.ObroLin.Infrastructure.Hangfire
 
         public void Enqueue<TJobModel>(TJobModel model) where TJobModel : JobModel
         {
-            SetUserId(model, _userSession.User.Id);
+            SetUserId(model, _userIdentity.User.Id);
             
             BackgroundJob.Enqueue(
                 () => RunJob(model));

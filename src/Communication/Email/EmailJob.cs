@@ -85,9 +85,7 @@ namespace Portals.ObroLin.Infrastructure.Communication.Email
 
         private Polly.Retry.AsyncRetryPolicy CreatePolicy()
         {
-            void Action(Exception exception, TimeSpan time) => LogException(exception, time);
-
-            return Policy.Handle<Exception>().WaitAndRetryAsync(5, GetDelay, Action);
+            return Policy.Handle<Exception>().WaitAndRetryAsync(5, GetDelay, LogException);
         }
 
         private TimeSpan GetDelay(int tryNumber) =>

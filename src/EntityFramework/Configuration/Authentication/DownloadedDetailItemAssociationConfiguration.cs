@@ -15,7 +15,7 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Configuration.Authentic
         {
             builder.HasKey(row => new { row.UserId, row.DetailItemId });
 
-            builder.HasOne<DetailItem>(UserDetailItemAssociation => UserDetailItemAssociation.DetailItem)
+            builder.HasOne<DetailItem>(download => download.DetailItem)
                 .WithMany()
                 .HasForeignKey(nameof(DownloadedDetailItem.DetailItemId))
                 .OnDelete(DeleteBehavior.Cascade);

@@ -15,12 +15,12 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Configuration.Authentic
         public void Configure(EntityTypeBuilder<UserRole> builder)
         {
             builder.HasOne(userRole => userRole.Role)
-                .WithMany(userRole => userRole.UserRoles)
+                .WithMany(role => role.UserRoles)
                 .HasForeignKey(userRole => userRole.RoleId)
                 .OnDelete(DeleteBehavior.Restrict);
 
             builder.HasOne(userRole => userRole.User)
-                .WithMany(userRole => userRole.UserRoles)
+                .WithMany(user => user.UserRoles)
                 .HasForeignKey(userRole => userRole.UserId)
                 .OnDelete(DeleteBehavior.Restrict);
         }

@@ -25,7 +25,7 @@ namespace Portals.ObroLin.Infrastructure.EntityFramework.Configuration.Projects
             builder.HasOne(project => project.AssignedTo)
                 .WithMany();
 
-            builder.HasMany(order => order.OtherAssignees)
+            builder.HasMany(project => project.OtherAssignees)
                 .WithOne()
                 .OnDelete(DeleteBehavior.Cascade)
                 .IsRequired()
